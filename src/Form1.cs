@@ -214,7 +214,7 @@ namespace Imaxif
             switch (BitConverter.ToUInt16(aValue, 0))
             {
                 case 0x0000: lString = "Fermé"; break;
-                case 0x0009: lString = "Fermé"; break;
+                case 0x0009: lString = "Ouvert"; break;
                 case 0x000d: lString = "Ouvert"; break;
                 case 0x0010: lString = "Fermé"; break;
                 case 0x0018: lString = "Fermé"; break;
@@ -436,7 +436,7 @@ namespace Imaxif
                     {
                         // Up to two decimals are kept, and trailing zeros are removed by the
                         // "0.##" format.
-                        lTemp += string.Format(" {0:0.##}", (1.0 * lNominator / lDenominator));
+                        lTemp += string.Format("{0:0.##}", (1.0 * lNominator / lDenominator));
                     }
                 }
             }
