@@ -44,6 +44,8 @@ namespace Imaxif.Tests
             "SHARPNESS : Normal"
         };
 
+        private static readonly string fTextePhoto = string.Join("\n", fLignesPhoto) + "\n";
+
         private const string PasExif = "Pas d'Exif sur cette photo\n";
 
         public Form1Tests()
@@ -71,7 +73,7 @@ namespace Imaxif.Tests
             using (Form lForm = Ouvrir(Photo("photo.jpg")))
             {
                 RichTextBox lBox = Controle<RichTextBox>(lForm, "richTextBox1");
-                Assert.Equal(string.Join("\n", fLignesPhoto) + "\n", lBox.Text);
+                Assert.Equal(fTextePhoto, lBox.Text);
                 foreach (string lLigne in fLignesPhoto)
                 {
                     lBox.Select(lBox.Text.IndexOf(lLigne), lLigne.Length);
@@ -116,7 +118,7 @@ namespace Imaxif.Tests
                 Assert.Equal(DragDropEffects.None, Deposer(lForm, "OnDragEnter", new DataObject(DataFormats.Text, "photo.jpg")));
 
                 Assert.Null(Message(() => Deposer(lForm, "OnDragDrop", new DataObject(DataFormats.FileDrop, new[] { Photo("photo.jpg") }))));
-                Assert.Equal(string.Join("\n", fLignesPhoto) + "\n", Controle<RichTextBox>(lForm, "richTextBox1").Text);
+                Assert.Equal(fTextePhoto, Controle<RichTextBox>(lForm, "richTextBox1").Text);
                 Assert.Equal(new Size(32, 24), Controle<PictureBox>(lForm, "pictureBox1").Image.Size);
             }
         }
