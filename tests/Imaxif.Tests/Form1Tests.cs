@@ -114,10 +114,11 @@ namespace Imaxif.Tests
         {
             using (Form lForm = Ouvrir())
             {
-                Assert.Equal(DragDropEffects.Copy, Deposer(lForm, "OnDragEnter", new DataObject(DataFormats.FileDrop, new[] { Photo("photo.jpg") })));
+                DataObject lFichier = new DataObject(DataFormats.FileDrop, new[] { Photo("photo.jpg") });
+                Assert.Equal(DragDropEffects.Copy, Deposer(lForm, "OnDragEnter", lFichier));
                 Assert.Equal(DragDropEffects.None, Deposer(lForm, "OnDragEnter", new DataObject(DataFormats.Text, "photo.jpg")));
 
-                Assert.Null(Message(() => Deposer(lForm, "OnDragDrop", new DataObject(DataFormats.FileDrop, new[] { Photo("photo.jpg") }))));
+                Assert.Null(Message(() => Deposer(lForm, "OnDragDrop", lFichier)));
                 Assert.Equal(fTextePhoto, Controle<RichTextBox>(lForm, "richTextBox1").Text);
                 Assert.Equal(new Size(32, 24), Controle<PictureBox>(lForm, "pictureBox1").Image.Size);
             }
