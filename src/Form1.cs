@@ -470,9 +470,10 @@ namespace Imaxif
                         lTemp += " ";
                     }
 
-                    // A numerator of 1 is already in the usual "1/x" form. A zero denominator is
-                    // printed as a raw fraction so that no division by zero is attempted.
-                    if ((lNominator == 1) || (lDenominator == 0))
+                    // A numerator of 1 is already in the usual "1/x" form. A zero numerator or
+                    // denominator is printed as a raw fraction so that no division by zero is
+                    // attempted.
+                    if ((lNominator == 1) || (lNominator == 0) || (lDenominator == 0))
                     {
                         lTemp += string.Format("{0}/{1}", lNominator, lDenominator);
                     }
@@ -731,9 +732,15 @@ namespace Imaxif
                 if (this.IsFichierValide(aFileName))
                 {
                     // The Bitmap keeps the file open as long as it is alive, and it stays
-                    // referenced through pictureBox1.
+                    // referenced through pictureBox1. The image it replaces is disposed, which
+                    // releases that image's file.
                     Image lImage = new Bitmap(aFileName);
+                    Image lAncienneImage = pictureBox1.Image;
                     pictureBox1.Image = lImage;
+                    if (lAncienneImage != null)
+                    {
+                        lAncienneImage.Dispose();
+                    }
                     this.AfficherPropertyItems(lImage.PropertyItems);
                 }
                 else
