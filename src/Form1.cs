@@ -879,6 +879,7 @@ namespace Imaxif
             string longUri;
             WebClient wc;
             Stream lPath;
+            Image lAncienneImage = pictureBox1.Image;
 
             // The directory is deleted together with its contents.
             lRecursif = true;
@@ -989,6 +990,13 @@ namespace Imaxif
                         MessageBox.Show(ex.Message);
                     }
                 }
+            }
+
+            // The image shown before the drop is disposed once another one has replaced it, which
+            // releases its file.
+            if ((lAncienneImage != null) && (pictureBox1.Image != lAncienneImage))
+            {
+                lAncienneImage.Dispose();
             }
         }
 
