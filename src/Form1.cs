@@ -876,9 +876,9 @@ namespace Imaxif
             int lIndex;
             string lFileName;
             MemoryStream ms;
-            string longUri;
+            string lUri;
             WebClient wc;
-            Stream lPath;
+            Stream lStream;
             Image lAncienneImage = pictureBox1.Image;
 
             // The directory is deleted together with its contents.
@@ -920,17 +920,17 @@ namespace Imaxif
                     ms = (MemoryStream)e.Data.GetData("application/x-moz-file-promise-url");
                     string lUriLocale = System.Text.Encoding.Unicode.GetString(ms.ToArray());
 
-                    longUri = lUriLocale.TrimEnd(new Char[] { '\0' });
+                    lUri = lUriLocale.TrimEnd(new Char[] { '\0' });
 
                     wc = new WebClient();
                     // If OpenRead throws, the exception is not caught in this handler.
-                    lPath = wc.OpenRead(longUri);
+                    lStream = wc.OpenRead(lUri);
                     try
                     {
                         // The downloaded image is displayed first and then re-saved to disk, so
                         // that Afficher can run its file-based JPEG check and EXIF read on a real
                         // path.
-                        pictureBox1.Image = Image.FromStream(lPath);
+                        pictureBox1.Image = Image.FromStream(lStream);
                         try
                         {
                             // This finds the first unused name, from myBitmap1.jpg to
@@ -964,9 +964,9 @@ namespace Imaxif
                     finally
                     {
                         // The download stream is disposed even if decoding or saving fails.
-                        if (lPath != null)
+                        if (lStream != null)
                         {
-                            lPath.Dispose();
+                            lStream.Dispose();
                         }
                     }
 
