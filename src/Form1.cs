@@ -918,9 +918,7 @@ namespace Imaxif
                     // This format holds the source URL as UTF-16 text padded with NUL characters,
                     // which are trimmed before use.
                     ms = (MemoryStream)e.Data.GetData("application/x-moz-file-promise-url");
-                    string lUriLocale = System.Text.Encoding.Unicode.GetString(ms.ToArray());
-
-                    lUri = lUriLocale.TrimEnd(new Char[] { '\0' });
+                    lUri = Encoding.Unicode.GetString(ms.ToArray()).TrimEnd(new Char[] { '\0' });
 
                     wc = new WebClient();
                     // If OpenRead throws, the exception is not caught in this handler.
